@@ -1,0 +1,55 @@
+using Autofac;
+using System.Collections.Generic;
+using UIFramework.Helper;
+using UnityEngine;
+
+namespace UIFramework.UI
+{
+    [RegisterAttribute(Singleton = true)]
+    internal class AutoHideManager : IAutoHideManager
+    {
+        readonly IWindowManager _windowManager;
+        /// <summary>
+        /// Ids of windows to hide on an outside click, in registration order, with no duplicates.
+        /// </summary>
+        readonly List<int> _ls = new List<int>();
+        public AutoHideManager(IWindowManager windowManager)
+        {
+            _windowManager = windowManager;
+        }
+
+        public void SetAutoHide(int wid, bool autoHide)
+        {
+            if (autoHide && !_ls.Contains(wid))
+            {
+                _ls.Add(wid);
+            }
+            else if (!autoHide)
+            {
+                _ls.Remove(wid);
+            }
+        }
+
+        public void ProcessHit(GameObject hit)
+        {
+            // The index only advances when an entry is kept, because RemoveAt shifts the next
+            // entry into place.
+            for (int i = 0; i < _ls.Count;)
+            {
+                var wid = _ls[i];
+                var win = _windowManager.Get(wid);
+                // The comparison is exact, so a hit on a child of the window counts as outside. A
+                // null hit hides every registered window.
+                if (win.View?.GameObject != hit)
+                {
+                    win.Hide();
+                    _ls.RemoveAt(i);
+                }
+                else
+                {
+                    i++;
+                }
+            }
+        }
+    }
+}
