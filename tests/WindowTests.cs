@@ -74,6 +74,7 @@ namespace UIFramework.Tests
                 Array.ConvertAll(windows, w => w.View.GameObject.name));
             Assert.All(windows, w => Assert.Same(Canvases.Canvas2D.transform, w.View.Transform.parent));
             Assert.All(windows, w => Assert.True(w.View.GameObject.activeSelf));
+            Assert.True(windows[3].IsFocus);
             File.Delete(bundle);
         }
 
@@ -141,6 +142,16 @@ namespace UIFramework.Tests
             middle.BringToTop();
             Assert.Equal(2, middle.View.GetSiblingIndex());
             Assert.Equal(0, top.View.GetSiblingIndex());
+        }
+
+        [Fact]
+        public void SetLayerRefusesALayerBelowMinusOne()
+        {
+            var window = Open();
+
+            Assert.Throws<NotSupportedException>(() => window.SetLayer(-5));
+            window.SetLayer(3);
+            Assert.Equal(3, window.Layer);
         }
 
         [Fact]

@@ -38,9 +38,9 @@ namespace UIFramework.UI
             {
                 var wid = _ls[i];
                 var win = _windowManager.Get(wid);
-                // The comparison is exact, so a hit on a child of the window counts as outside. A
-                // null hit hides every registered window.
-                if (win.View?.GameObject != hit)
+                // A hit on the window or on anything under it keeps the window. Any other hit, or a
+                // null hit, hides it.
+                if (hit == null || win.View?.GameObject == null || !hit.transform.IsChildOf(win.View.GameObject.transform))
                 {
                     win.Hide();
                     _ls.RemoveAt(i);

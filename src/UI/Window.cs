@@ -250,7 +250,7 @@ namespace UIFramework.UI
 
         public virtual void SetLayer(int layer)
         {
-            if (_layer < -1)
+            if (layer < -1)
                 throw new System.NotSupportedException("Window Layer must be greater than 0!");
             // -1 keeps the view's current sibling index as the layer.
             _layer = (layer == -1) ? View.GetSiblingIndex() : layer;
@@ -300,7 +300,7 @@ namespace UIFramework.UI
         {
             get;
             set;
-        }
+        } = true;
 
         public bool AutoHideOnClickOutside
         {
@@ -322,7 +322,7 @@ namespace UIFramework.UI
 
         /// <summary>
         /// FocusManager calls this by name through reflection. Nothing changes unless IsFocusEnable
-        /// is true, and an auto-property defaults to false.
+        /// is true, which it is until the window is told otherwise.
         /// </summary>
         protected void SetFocusByRefector(bool focus)
         {
