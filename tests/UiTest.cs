@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Autofac;
+using UIFramework.InputModule;
 using UIFramework.Module;
 using UIFramework.UI;
 using UnityEngine;
@@ -12,18 +13,33 @@ using Xunit;
 namespace UIFramework.Tests
 {
     /// <summary>
-    /// Gives each test new canvases, and leaves no windows or activities behind.
+    /// The host's part: a mouse that reports what it hit.
+    /// </summary>
+    public class TestInput : IStandardInput
+    {
+        public Action<GameObject, Vector3> MouseDownEvent { get; set; }
+
+        public void MouseDown(GameObject hit)
+        {
+            MouseDownEvent?.Invoke(hit, Vector3.zero);
+        }
+    }
+
+    /// <summary>
+    /// Launches the UI under a new root for each test, and leaves no windows or activities behind.
     /// </summary>
     public abstract class UiTest : IDisposable
     {
+        protected readonly GameObject Root = new GameObject("Root");
+        protected readonly TestInput Input = new TestInput();
+        protected readonly IUiBootstrapper Bootstrapper = Resolve<IUiBootstrapper>();
         protected readonly IWindowManager Windows = Resolve<IWindowManager>();
         protected readonly IActivityStack Stack = Resolve<IActivityStack>();
         protected readonly IUiCanvasManager Canvases = Resolve<IUiCanvasManager>();
 
         protected UiTest()
         {
-            Canvases.Canvas2D = new GameObject("2DUI").AddComponent<Canvas>();
-            Canvases.Canvas3D = new GameObject("3DUI").AddComponent<Canvas>();
+            Bootstrapper.Launch(Root, Input);
         }
 
         protected static T Resolve<T>()
