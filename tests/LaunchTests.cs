@@ -104,6 +104,11 @@ namespace UIFramework.Tests
 
             Input.MouseDown(other.View.GameObject);
             Assert.False(popup.IsVisible);
+
+            popup.AutoHideOnClickOutside = true;
+            popup.Destroy();
+            Input.MouseDown(other.View.GameObject);
+            Assert.True(other.IsFocus);
         }
 
         [Fact]

@@ -39,10 +39,10 @@ namespace UIFramework.UI
                 var wid = _ls[i];
                 var win = _windowManager.Get(wid);
                 // A hit on the window or on anything under it keeps the window. Any other hit, or a
-                // null hit, hides it.
-                if (hit == null || win.View?.GameObject == null || !hit.transform.IsChildOf(win.View.GameObject.transform))
+                // null hit, hides it. The id of a window that is gone is dropped.
+                if (win == null || hit == null || win.View?.GameObject == null || !hit.transform.IsChildOf(win.View.GameObject.transform))
                 {
-                    win.Hide();
+                    win?.Hide();
                     _ls.RemoveAt(i);
                 }
                 else
