@@ -1,3 +1,4 @@
+using System;
 using Autofac;
 using UIFramework.EventMgrSystem;
 using Xunit;
@@ -57,6 +58,21 @@ namespace UIFramework.Tests
             _events.RemoveListener("key", Heard);
             _events.Dispatch("key");
             Assert.Equal("0 0 0 0 0 0 ", _heard);
+        }
+
+        [Fact]
+        public void AListenerRemovingItselfWhileDispatchedSkipsNoOther()
+        {
+            Action self = null;
+            self = () => { _heard += "s "; _events.RemoveListener("key", self); };
+            _events.AddListener("key", self);
+            _events.AddListener("key", Heard);
+            _events.Dispatch("key");
+            _events.Once("key", self);
+            _events.Dispatch("key");
+            _events.Dispatch("key");
+            Assert.Equal("s 0 0 s 0 ", _heard);
+            _events.RemoveListener("key");
         }
     }
 }

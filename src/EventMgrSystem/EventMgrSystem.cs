@@ -33,6 +33,12 @@ namespace UIFramework.EventMgrSystem
                 // Params go to the listener unchecked, so their count and types must match the
                 // method's signature.
                 currentListener.Call(Params);
+                // The call may have removed listeners, this one among them, so its slot is found
+                // again. When it is gone, the next listener already stands at i.
+                int at = listenerList.IndexOf(currentListener);
+                if (at < 0)
+                    continue;
+                i = at;
 
                 // 주의 target이 null일수 있는 부분이 문제.
                 if( !currentListener.Method.IsStatic && currentListener.Target == null)
