@@ -94,6 +94,21 @@ namespace UIFramework.Tests
         }
 
         [Fact]
+        public void RemovingAClassAlsoTakesItOutOfTheForwardHistory()
+        {
+            var home = new Home();
+            home.Start();
+            _stacker.StartActivity(new Shop());
+            _stacker.StartActivity(home);
+            _stacker.Backward();
+            _stacker.Backward();
+
+            Stack.RemoveByClass("Shop");
+            Assert.Null(_stacker.Forward());
+            Assert.Same(home, _stacker.CurrentActivity);
+        }
+
+        [Fact]
         public void StackKeepsItsRules()
         {
             var home = new Home();

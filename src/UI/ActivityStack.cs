@@ -92,7 +92,8 @@ namespace UIFramework.UI
         /// <summary>
         /// Removes every entry of the class and also any entry equal to the one kept before it.
         /// This stops removal from leaving adjacent duplicates. Example: [A, B, A] without B
-        /// becomes [A].
+        /// becomes [A]. The forward history in PopStack follows the same rule after the current
+        /// activity, so Forward never pushes a removed activity or the current one again.
         /// </summary>
         void RemoveActivityInStack(string acls)
         {
@@ -110,6 +111,18 @@ namespace UIFramework.UI
                     i++;
                 }
             }
+
+            var forward = new List<IActivity>();
+            foreach (var ac in _popStack)
+            {
+                if (ac.Class != acls && ac.Class != sc)
+                {
+                    forward.Insert(0, ac);
+                    sc = ac.Class;
+                }
+            }
+            _popStack.Clear();
+            forward.ForEach(_popStack.Push);
         }
 
         /// <summary>
