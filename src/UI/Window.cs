@@ -47,9 +47,10 @@ namespace UIFramework.UI
             : this(view)
         {
             // The window is already registered with the manager and has an Id before this check
-            // can throw.
+            // can throw, so it is taken out again first.
             if (string.IsNullOrEmpty(prefab))
             {
+                _windowManager?.Remove(this);
                 throw new System.ArgumentNullException("Window Construction prefab is null or empty!");
             }
 
@@ -69,11 +70,13 @@ namespace UIFramework.UI
         {
             if (!File.Exists(assetbundlePath))
             {
+                _windowManager?.Remove(this);
                 throw new FileNotFoundException("Window Construction assetbundlePath file not exist!");
             }
 
             if (string.IsNullOrEmpty(assetName))
             {
+                _windowManager?.Remove(this);
                 throw new System.ArgumentNullException("Window Construction assetName is null or empty!");
             }
 
@@ -92,6 +95,7 @@ namespace UIFramework.UI
         {
             if (null == prefab)
             {
+                _windowManager?.Remove(this);
                 throw new System.ArgumentNullException("Construction window prefab is null or empty!");
             }
 
@@ -110,7 +114,10 @@ namespace UIFramework.UI
             : this(view)
         {
             if (null == loader)
+            {
+                _windowManager?.Remove(this);
                 throw new System.ArgumentNullException("Construction window loader is null!");
+            }
 
             Loader = loader;
 
