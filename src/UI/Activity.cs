@@ -124,12 +124,12 @@ namespace UIFramework.UI
         /// </summary>
         public void SetActive(bool visible, bool forceAll = false)
         {
-            var ac = _bVisible;
+            var wasVisible = _bVisible;
             SetVisible(visible, forceAll);
 
             // OnShow runs only when a hidden activity becomes visible, not when a visible one is
             // shown again.
-            if (!ac & visible)
+            if (!wasVisible & visible)
             {
                 OnShow();
             }

@@ -95,19 +95,19 @@ namespace UIFramework.UI
         /// becomes [A]. The forward history in PopStack follows the same rule after the current
         /// activity, so Forward never pushes a removed activity or the current one again.
         /// </summary>
-        void RemoveActivityInStack(string acls)
+        void RemoveActivityInStack(string className)
         {
-            string sc = null;
+            string lastClass = null;
             for (int i = 0; i < _lstStack.Count;)
             {
-                string gc = _lstStack[i].Class;
-                if (gc == acls || sc == gc)
+                string entryClass = _lstStack[i].Class;
+                if (entryClass == className || lastClass == entryClass)
                 {
                     _lstStack.RemoveAt(i);
                 }
                 else
                 {
-                    sc = gc;
+                    lastClass = entryClass;
                     i++;
                 }
             }
@@ -115,10 +115,10 @@ namespace UIFramework.UI
             var forward = new List<IActivity>();
             foreach (var ac in _popStack)
             {
-                if (ac.Class != acls && ac.Class != sc)
+                if (ac.Class != className && ac.Class != lastClass)
                 {
                     forward.Insert(0, ac);
-                    sc = ac.Class;
+                    lastClass = ac.Class;
                 }
             }
             _popStack.Clear();

@@ -40,11 +40,11 @@ namespace UIFramework.UI
                 return;
             }
 
-            var bc = _stack.Contains(activity.Class);
+            var registered = _stack.Contains(activity.Class);
             // The outgoing activity is hidden before the new one is pushed.
             _stack.CurrentActivity?.SetActive(false);
 
-            if (!bc)
+            if (!registered)
             {
                 _stack.Add(activity);
                 _stack.Push(activity);
@@ -55,9 +55,9 @@ namespace UIFramework.UI
             else
             {
                 // For a known class the registered instance is shown, not the argument.
-                var acc = _stack.Get(activity.Class);
-                _stack.Push(acc);
-                acc.SetActive(true);
+                var registeredActivity = _stack.Get(activity.Class);
+                _stack.Push(registeredActivity);
+                registeredActivity.SetActive(true);
             }
         }
 

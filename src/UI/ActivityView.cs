@@ -44,7 +44,7 @@ namespace UIFramework.UI
 
             // Checked before the new container is assigned, so it is true only when this call
             // creates the second container.
-            var bc = _ac2D != null || _ac3D != null;
+            var hasContainer = _ac2D != null || _ac3D != null;
 
             var type = (((GameObject)root).name.Equals("2DUI") ? AcContext.Ac2D : AcContext.Ac3D);
             // There is at most one container of each kind, so a repeat call returns this
@@ -73,7 +73,7 @@ namespace UIFramework.UI
                 _ac3D = t;
 
             // Invoke throws NullReferenceException if OnCreateComplete was never set.
-            if (bc && !IsStarted)
+            if (hasContainer && !IsStarted)
             {
                 OnCreateComplete.Invoke();
             }
