@@ -12,7 +12,7 @@ namespace UIFramework.UI
         /// <summary>
         /// Ids of windows to hide on an outside click, in registration order, with no duplicates.
         /// </summary>
-        readonly List<int> _ls = new List<int>();
+        readonly List<int> _autoHideIds = new List<int>();
         public AutoHideManager(IWindowManager windowManager)
         {
             _windowManager = windowManager;
@@ -20,13 +20,13 @@ namespace UIFramework.UI
 
         public void SetAutoHide(int wid, bool autoHide)
         {
-            if (autoHide && !_ls.Contains(wid))
+            if (autoHide && !_autoHideIds.Contains(wid))
             {
-                _ls.Add(wid);
+                _autoHideIds.Add(wid);
             }
             else if (!autoHide)
             {
-                _ls.Remove(wid);
+                _autoHideIds.Remove(wid);
             }
         }
 
@@ -34,16 +34,16 @@ namespace UIFramework.UI
         {
             // The index only advances when an entry is kept, because RemoveAt shifts the next
             // entry into place.
-            for (int i = 0; i < _ls.Count;)
+            for (int i = 0; i < _autoHideIds.Count;)
             {
-                var wid = _ls[i];
+                var wid = _autoHideIds[i];
                 var win = _windowManager.Get(wid);
                 // A hit on the window or on anything under it keeps the window. Any other hit, or a
                 // null hit, hides it. The id of a window that is gone is dropped.
                 if (win == null || hit == null || win.View?.GameObject == null || !hit.transform.IsChildOf(win.View.GameObject.transform))
                 {
                     win?.Hide();
-                    _ls.RemoveAt(i);
+                    _autoHideIds.RemoveAt(i);
                 }
                 else
                 {

@@ -23,11 +23,11 @@ namespace UIFramework.UI
         {
         }
 
-        public WindowManager(ICollections<int, IWindow> colletions)
+        public WindowManager(ICollections<int, IWindow> collections)
         {
-            if (null == colletions)
+            if (null == collections)
                 throw new ArgumentNullException("WindowManager Construction collections is null!");
-            _collections = colletions;
+            _collections = collections;
         }
 
         /// <summary>
@@ -90,11 +90,11 @@ namespace UIFramework.UI
         /// </summary>
         public System.Collections.Generic.List<IWindow> GetWindows(bool b3D, IActivity activity = null)
         {
-            var ac = new System.Collections.Generic.List<IWindow>();
-            var atior = _collections.Enumerator;
-            while (atior.MoveNext())
+            var windows = new System.Collections.Generic.List<IWindow>();
+            var itor = _collections.Enumerator;
+            while (itor.MoveNext())
             {
-                var w = atior.Current.Value;
+                var w = itor.Current.Value;
                 if (w.Activity != activity)
                     continue;
 
@@ -102,15 +102,15 @@ namespace UIFramework.UI
                 {
                     if (w is Window3D)
                     {
-                        ac.Add(w);
+                        windows.Add(w);
                     }
                 }
                 else
                 {
-                    ac.Add(w);
+                    windows.Add(w);
                 }
             }
-            return ac;
+            return windows;
         }
 
         public int Count => _collections.Count;
