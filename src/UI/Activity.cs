@@ -191,11 +191,11 @@ namespace UIFramework.UI
             while (itor.MoveNext())
             {
                 var w = itor.Current.Value;
-                if (itor.Current.Value.Activity == this && (
+                if (w.Activity == this && (
                     ac == AcContext.All || (ac == AcContext.Ac3D && w.GetType() == typeof(Window3D)) || (ac == AcContext.Ac2D && w.GetType() != typeof(Window3D))
                  ))
                 {
-                    handler?.Invoke(itor.Current.Value);
+                    handler?.Invoke(w);
                 }
             }
         }

@@ -52,7 +52,7 @@ namespace UIFramework.UI
         /// Activity and FocusManager cast this to Dictionary&lt;int, IWindow&gt;.Enumerator, so the
         /// collection must supply that type.
         /// </summary>
-        public System.Collections.IEnumerator Enumerator => (System.Collections.IEnumerator)_collections.Enumerator;
+        public System.Collections.IEnumerator Enumerator => _collections.Enumerator;
 
         public IWindow Get(int id)
         {
